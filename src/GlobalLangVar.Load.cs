@@ -7,7 +7,7 @@ namespace BRITETO.Printer
 	public partial class GlobalLangVar
 	{
 		/// <summary>
-		/// Loads LangDllFile into the fields above: one FieldName=Text a line, split at the first '='.
+		/// Loads LangDllFile into this class's fields: one FieldName=Text a line, split at the first '='.
 		/// A name that is exactly that of a public static string field gets the text; any other line
 		/// is skipped. Returns true without reading when this culture is loaded already, and false,
 		/// changing nothing, when LangDllFile is "" or names no file.
